@@ -3,7 +3,6 @@ namespace OxyPlot.Avalonia
     using global::Avalonia;
     using global::Avalonia.Styling;
     using OxyPlot;
-    using OxyPlot.Avalonia.Converters;
     using OxyPlot.Series;
 
     /// <summary>
