@@ -115,18 +115,18 @@ public class SeriesTests
     [Fact]
     public void GapsShowTheNewestOpenOnesWithTheirBounds()
     {
-        // An up gap at 1 that 3 fills, a down gap at 4 and an up gap at 6 that stay open.
-        var series = new KLineGapDataSeries { Foreground = Brushes.Blue, RectForeground = Brushes.Yellow, GapCount = 2 };
-        foreach (var candle in new[] { Candle(0, 10, 11), Candle(1, 12, 13), Candle(2, 12, 14), Candle(3, 10, 13), Candle(4, 6, 8), Candle(5, 6, 7), Candle(6, 9, 9.5), Candle(7, 9, 9.5) })
+        // Up gaps at 1 and 6, down gaps at 4 and 5: 3 fills the first, 6 fills the one at 5.
+        var series = new KLineGapDataSeries { Foreground = Brushes.Blue, RectForeground = Brushes.Yellow, GapCount = 3 };
+        foreach (var candle in new[] { Candle(0, 10, 11), Candle(1, 12, 13), Candle(2, 12, 14), Candle(3, 10, 13), Candle(4, 6, 8), Candle(5, 4, 5), Candle(6, 9, 9.5), Candle(7, 9, 9.5) })
         {
             series.Items.Add(candle);
         }
 
-        Assert.Equal(new[] { "10.00@baseline", "8.00@hanging", "9.00@baseline", "7.00@hanging" }, Texts(Render(series), "rgb(0,0,255)"));
+        Assert.Equal(new[] { "10.00@baseline", "8.00@hanging", "9.00@baseline", "5.00@hanging" }, Texts(Render(series), "rgb(0,0,255)"));
 
         series.GapCount = 1;
         var svg = Render(series);
-        Assert.Equal(new[] { "9.00@baseline", "7.00@hanging" }, Texts(svg, "rgb(0,0,255)"));
+        Assert.Equal(new[] { "9.00@baseline", "5.00@hanging" }, Texts(svg, "rgb(0,0,255)"));
         // The rectangle runs from half a step before the gap to half a step after the last item.
         var model = (KLineGapSeries)series.InternalSeries;
         var rect = Regex.Match(svg, "<rect x=\"([\\d.]+)\" y=\"[\\d.]+\" width=\"([\\d.]+)\"[^>]*fill:rgb\\(255,255,0\\)");
