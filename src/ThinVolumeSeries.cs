@@ -11,9 +11,9 @@ namespace OxyPlot.Avalonia
         {
             // Only applies when the base constructor created a PrivotecVolumeSeries; otherwise
             // nothing changes.
-            if (this.InternalSeries is PrivotecVolumeSeries)
+            if (this.InternalSeries is PrivotecVolumeSeries volumeSeries)
             {
-                (this.InternalSeries as PrivotecVolumeSeries).IsDrawFullWidth = false;
+                volumeSeries.IsDrawFullWidth = false;
             }
         }
     }
